@@ -322,7 +322,11 @@ namespace MiviNia
                             End = TimeSpan.FromSeconds(pos_cur),
                             Text = textBoxFastRec.Text
                         };
+                        // The first item added to the bound list becomes its selection; the handler
+                        // is detached so that this neither seeks nor makes the item current.
+                        lbTexts.SelectedIndexChanged -= lbTexts_SelectedIndexChanged;
                         Items.Add(item);
+                        lbTexts.SelectedIndexChanged += lbTexts_SelectedIndexChanged;
                     }
                     else
                     {

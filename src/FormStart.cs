@@ -132,22 +132,33 @@ namespace MiviNia
             btEditPrez.Enabled = btEdit.Enabled = btSubtitle.Enabled = File.Exists(tbFile.Text);
         }
 
+        /// <summary>
+        /// Mono raises Load while it creates a shown form's window, before the form knows its
+        /// thread, so an editor's Invoke from its loading thread would run on that thread.
+        /// Creating the handle before showing the form lets the Invoke come back here.
+        /// </summary>
+        private void ShowEditor(Form editor)
+        {
+            using (editor)
+            {
+                IntPtr handle = editor.Handle;
+                editor.ShowDialog(this);
+            }
+        }
+
         private void btEditPrez_Click(object sender, EventArgs e)
         {
-            using (Form f = new FEditPrez(tbFile.Text))
-                f.ShowDialog(this);
+            ShowEditor(new FEditPrez(tbFile.Text));
         }
 
         private void btEdit_Click(object sender, EventArgs e)
         {
-            using (Form f = new FEdit(tbFile.Text))
-                f.ShowDialog(this);
+            ShowEditor(new FEdit(tbFile.Text));
         }
 
         private void btSubtitle_Click(object sender, EventArgs e)
         {
-            using (Form f = new FSubtitle(tbFile.Text))
-                f.ShowDialog(this);
+            ShowEditor(new FSubtitle(tbFile.Text));
         }
     }
 }
