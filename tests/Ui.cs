@@ -74,10 +74,15 @@ namespace MiviNia.Tests
             Get<Button>(f, button).PerformClick();
         }
 
-        /// <summary>Raises KeyUp on the control, as releasing the key in it does.</summary>
+        /// <summary>Raises a control's event through its protected On... method, as the user's action does.</summary>
+        public static void Raise(Control c, string on, EventArgs e)
+        {
+            c.GetType().GetMethod(on, BindingFlags.NonPublic | BindingFlags.Instance, null, new[] { e.GetType() }, null).Invoke(c, new object[] { e });
+        }
+
         public static void Key(Control c, Keys key)
         {
-            typeof(Control).GetMethod("OnKeyUp", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(c, new object[] { new KeyEventArgs(key) });
+            Raise(c, "OnKeyUp", new KeyEventArgs(key));
         }
 
         /// <summary>Sets a text box's text the way typing does, marking it modified.</summary>
