@@ -331,6 +331,9 @@ namespace MiviNia
 
         static void Application_ApplicationExit(object sender, EventArgs e)
         {
+            // The extracted temp copies are removed when the application exits.
+            foreach (string tempfile in TempFiles)
+                File.Delete(tempfile);
         }
     }
 }
