@@ -11,12 +11,6 @@ namespace MiviNia.Tests
 {
     public class EditorTests
     {
-        static XElement Saved(string path)
-        {
-            using (FileStream fs = File.OpenRead(path))
-                return Helper.GetVideoInfo(fs).Xml;
-        }
-
         [Fact]
         public void StartWindowOpensEachEditorOnTheChosenFile()
         {

@@ -12,12 +12,6 @@ namespace MiviNia.Tests
     {
         const string Toc = "<TOC><slide name='1. dia' start='00:00:00' duration='00:00:03'/><bookmark name='Példa' start='00:00:02' duration='00:00:00'/></TOC>";
 
-        static XElement Saved(string path)
-        {
-            using (FileStream fs = File.OpenRead(path))
-                return Helper.GetVideoInfo(fs).Xml;
-        }
-
         static void Tab(FEditPrez f, string page)
         {
             Get<TabControl>(f, "tabControlEdit").SelectedTab = Get<TabPage>(f, page);

@@ -71,12 +71,6 @@ namespace MiviNia.Tests
             Assert.Equal(File.ReadAllBytes(Video(2)), PartData(path, "video/mp4"));
         }
 
-        static XElement Saved(string path)
-        {
-            using (FileStream fs = File.OpenRead(path))
-                return Helper.GetVideoInfo(fs).Xml;
-        }
-
         [Fact]
         public void SubtitlesSortByStartKeepingTiesAndResetOnce()
         {

@@ -7,6 +7,7 @@ using System.Reflection;
 using System.Text;
 using System.Threading;
 using System.Windows.Forms;
+using System.Xml.Linq;
 using Xunit;
 
 namespace MiviNia.Tests
@@ -49,6 +50,13 @@ namespace MiviNia.Tests
             string path = Path.Combine(Dir, Guid.NewGuid().ToString("N") + ".prez");
             File.WriteAllBytes(path, Part("video/mp4", File.ReadAllBytes(Video(seconds))).Concat(Part("text/xml", Encoding.UTF8.GetBytes(xml))).ToArray());
             return path;
+        }
+
+        /// <summary>The XML part of a presentation, as Helper.GetVideoInfo reads it.</summary>
+        public static XElement Saved(string path)
+        {
+            using (FileStream fs = File.OpenRead(path))
+                return Helper.GetVideoInfo(fs).Xml;
         }
 
         /// <summary>The data of the file's first part of the given type, found by Helper.GetVideoInfo.</summary>
