@@ -165,6 +165,8 @@ namespace MiviNia.Tests
                 Get<TextBox>(f, "tbTitle").Text = "Első óra";
                 var messages = Answering(() => Click(f, "buttonUpload"), u => { if (u is FUpload) Click(u, "btUpload"); return true; });
                 Assert.Equal(new[] { "Mentés sikeres volt.", "A feltöltés sikeres volt." }, messages);
+                Assert.True(request.Wait(10000));
+                Assert.Equal("Első óra", Saved(path).Element("title").Value);
                 Assert.Equal("/upload?title=Els%C5%91%20%C3%B3ra", request.Result.Item1);
                 Assert.Equal(File.ReadAllBytes(path), request.Result.Item2);
             }

@@ -22,20 +22,12 @@ namespace MiviNia.Tests
         {
             string path = Path.Combine(Dir, "v" + seconds + ".mp4");
             if (!File.Exists(path))
-                Run("ffmpeg", "-v error -y -f lavfi -i testsrc=size=160x120:rate=10 -f lavfi -i sine -t " + seconds + " -c:v mpeg4 -c:a aac " + path);
+                using (Process p = Process.Start("ffmpeg", "-v error -y -f lavfi -i testsrc=size=160x120:rate=10 -f lavfi -i sine -t " + seconds + " -c:v mpeg4 -c:a aac " + path))
+                {
+                    p.WaitForExit();
+                    Assert.Equal(0, p.ExitCode);
+                }
             return path;
-        }
-
-        public static string Run(string file, string args)
-        {
-            var psi = new ProcessStartInfo(file, args) { UseShellExecute = false, RedirectStandardOutput = true };
-            using (Process p = Process.Start(psi))
-            {
-                string output = p.StandardOutput.ReadToEnd();
-                p.WaitForExit();
-                Assert.Equal(0, p.ExitCode);
-                return output;
-            }
         }
 
         public static byte[] Part(string type, byte[] data)
