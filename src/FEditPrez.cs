@@ -113,15 +113,18 @@ namespace MiviNia
                     mediaPlayer.settings.autoStart = false;
                     mediaPlayer.URL = data.Item1;
                     Items.Clear();
+                    // The first item added to the bound list becomes its selection; the handler
+                    // is detached so that this neither seeks nor fills the editor.
+                    lbTexts.SelectedIndexChanged -= lbTexts_SelectedIndexChanged;
                     Items.AddRange(data.Item2);
+                    lbTexts.SelectedIndexChanged += lbTexts_SelectedIndexChanged;
                     if (Items.Count > 0)
                     {
                         btRecord.Text = "Feliratozás folytatása";
                         groupBoxSubEditor.Visible = true;
                         groupBoxFastRecording.Visible = !groupBoxSubEditor.Visible;
 
-                        // Clearing the selection keeps lbTexts_SelectedIndexChanged from seeking
-                        // and filling the editor before the user picks an item.
+                        // Clearing the selection leaves no item picked until the user picks one.
                         lbTexts.SelectedIndex = -1;
                     }
                 }));
@@ -280,7 +283,13 @@ namespace MiviNia
 
         private void sortTexts()
         {
+            // Mono's ListBox drops its selection when the list is reset; it is put back without
+            // reloading the editor.
+            int selected = lbTexts.SelectedIndex;
             Items.Sort();
+            lbTexts.SelectedIndexChanged -= lbTexts_SelectedIndexChanged;
+            lbTexts.SelectedIndex = selected;
+            lbTexts.SelectedIndexChanged += lbTexts_SelectedIndexChanged;
         }
         
         private void textBoxFastRec_KeyUp(object sender, KeyEventArgs e)
@@ -443,12 +452,15 @@ namespace MiviNia
                             End = TimeSpan.FromSeconds(pos_cur),
                             Text = tbText.Text
                         };
+                        int selected = lbTexts.SelectedIndex;
                         Items.Add(item);
                         // A split item is inserted out of order, so the list is re-sorted, and the
                         // new item becomes current so the Return handling below moves to the next
                         // entry.
                         if (ready)
                         {
+                            // Mono's ListBox drops its selection on an Add, so it is put back.
+                            lbTexts.SelectedIndex = selected;
                             sortTexts();
                             currentItem = item;
                         }

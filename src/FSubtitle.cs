@@ -194,7 +194,10 @@ namespace MiviNia
 
         private void sortTexts()
         {
+            // Mono's ListBox drops its selection when the list is reset; it is put back.
+            int selected = lbTexts.SelectedIndex;
             Items.Sort();
+            lbTexts.SelectedIndex = selected;
         }
 
         private void tbText_KeyUp(object sender, KeyEventArgs e)

@@ -115,6 +115,7 @@ namespace MiviNia
             FormBorderStyle = FormBorderStyle.FixedSingle;
             MaximizeBox = false;
             Name = "FormStart";
+            StartPosition = FormStartPosition.CenterScreen;
             Text = "Előadásszerkesztő";
             ResumeLayout(false);
             PerformLayout();

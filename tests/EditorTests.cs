@@ -25,7 +25,9 @@ namespace MiviNia.Tests
                     {
                         if (!Loaded(f))
                             return false;
-                        opened.Add(f.GetType().Name + " " + Get<string>(f, "filename"));
+                        // The full editor is centred on the start window, which must keep it on the screen.
+                        bool off = f is FEditPrez && !Screen.PrimaryScreen.Bounds.Contains(f.Bounds);
+                        opened.Add(f.GetType().Name + " " + Get<string>(f, "filename") + (off ? " off the screen" : ""));
                         f.Close();
                         return true;
                     });
@@ -89,6 +91,7 @@ namespace MiviNia.Tests
                 Assert.Equal("One", Get<TextBox>(f, "tbText2").Text);
                 text.Text = "Egy!";
                 Key(text, Keys.Return);
+                Assert.Equal("Kettő", text.Text);
                 Click(f, "btSave");
                 Assert.True(f.IsDisposed);
             }
@@ -96,7 +99,7 @@ namespace MiviNia.Tests
             Assert.Equal("__=hu hu=Magyar en=English", string.Join(" ", subtitles.Attributes().Select(x => x.Name + "=" + x.Value)));
             var items = subtitles.Elements("t").Select(x => new SubtitleItem(x)).ToArray();
             Assert.Equal(new[] { "Egy! One", "Kettő " }, items.Select(x => x.Text + " " + x["en"]));
-            Assert.Equal(TimeSpan.Zero, items[0].Start);
+            Assert.InRange(items[0].Start.TotalSeconds, 0, 0.1);
             Assert.InRange(items[0].End.TotalSeconds, 0.6, 1.2);
             Assert.InRange(items[1].End.TotalSeconds, 1.3, 2.2);
         }

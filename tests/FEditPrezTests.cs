@@ -73,25 +73,33 @@ namespace MiviNia.Tests
         }
 
         [Fact]
-        public void SubtitleItemIsSplitAtThePausedPositionAndEdited()
+        public void OpenedSubtitlesWaitStoppedAndReturnOrOkLoadsTheNextItem()
         {
-            string path = Prez("<prez><title>T</title><TOC><bookmark name='B' start='00:00:03' duration='00:00:00'/></TOC><subtitles>"
+            string path = Prez("<prez><title>T</title><TOC><bookmark name='B' start='00:00:01' duration='00:00:00'/></TOC><subtitles>"
                 + "<t start='00:00:00' end='00:00:02'><__>A</__></t><t start='00:00:02' end='00:00:04'><__>B</__></t></subtitles></prez>", 6);
             using (FEditPrez f = Open(new FEditPrez(path)))
             {
+                Pump(300);
+                Assert.Equal(0, Get<AxWMPLib.AxWindowsMediaPlayer>(f, "mediaPlayer").Ctlcontrols.currentPosition);
+                Assert.Equal("", Get<TextBox>(f, "tbText").Text);
+                Assert.True(Get<Button>(f, "btRecord").Enabled);
                 Get<ListBox>(f, "lbTOC").SelectedIndex = 0;
                 Tab(f, "tabPage3");
                 Click(f, "buttonSubAdd");
-                Assert.Equal("00:00:04", Get<TextBox>(f, "tbEnd").Text);
-                Type(f, "tbText", "B2");
-                Key(Get<TextBox>(f, "tbText"), Keys.Return);
-                Assert.Equal(new[] { "00:00:00 - 00:00:02: A", "00:00:02 - 00:00:03: B", "00:00:03 - 00:00:04: B2" }, f.Items.Select(x => x.ToString()));
-
-                Get<ListBox>(f, "lbTexts").SelectedIndex = 0;
+                Assert.Equal("00:00:02", Get<TextBox>(f, "tbEnd").Text);
                 Type(f, "tbText", "A2");
-                Type(f, "tbEnd", "00:00:01.5000000");
+                Key(Get<TextBox>(f, "tbText"), Keys.Return);
+                Assert.Equal(new[] { "00:00:00 - 00:00:01: A", "00:00:01 - 00:00:02: A2", "00:00:02 - 00:00:04: B" }, f.Items.Select(x => x.ToString()));
+                ListBox list = Get<ListBox>(f, "lbTexts");
+                Assert.Equal(f.Items, list.Items.Cast<SubtitleItem>());
+                Assert.Equal("A2", Get<TextBox>(f, "tbText").Text);
+
+                list.SelectedIndex = 0;
+                Type(f, "tbText", "A!");
+                Type(f, "tbEnd", "00:00:00.5000000");
                 Click(f, "buttonSubEditOk");
-                Assert.Equal("00:00:00 - 00:00:01.5000000: A2", f.Items[0].ToString());
+                Assert.Equal("00:00:00 - 00:00:00.5000000: A!", f.Items[0].ToString());
+                Assert.Equal("A2", Get<TextBox>(f, "tbText").Text);
             }
         }
 
