@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing;
+using System.Globalization;
 using System.Linq;
 using System.Windows.Forms;
 using System.Xml.Linq;
@@ -118,6 +119,7 @@ namespace MiviNia
             tbEStart.Name = "tbEStart";
             tbEStart.Size = new Size(100, 20);
             tbEStart.TabIndex = 7;
+            tbEStart.TextChanged += new EventHandler(tbEStart_TextChanged);
             // 
             // tbEDuration
             // 
@@ -126,6 +128,7 @@ namespace MiviNia
             tbEDuration.Name = "tbEDuration";
             tbEDuration.Size = new Size(100, 20);
             tbEDuration.TabIndex = 8;
+            tbEDuration.TextChanged += new EventHandler(tbEDuration_TextChanged);
             // 
             // btCancel
             // 
@@ -263,11 +266,15 @@ namespace MiviNia
 
         private void btSave_Click(object sender, EventArgs e)
         {
+            // A file without metadata, or metadata without a TOC element, gets them here, as
+            // loading accepts both.
+            if (xroot == null)
+                xroot = new XElement("prez");
             xroot.SetElementValue("title", tbTitle.Text);
             xroot.SetElementValue("notes", tbNotes.Text.Replace("\r\n", "\n"));
             
-            // This assumes the file already has a TOC element, and xroot is non-null only if
-            // loading found metadata.
+            if (xroot.Element("TOC") == null)
+                xroot.Add(new XElement("TOC"));
             xroot.Element("TOC").RemoveNodes();
             // Entries are written back in their sorted list order, using the XElement each
             // TOCEntry wraps.
@@ -309,9 +316,9 @@ namespace MiviNia
                 tbEStart.Enabled = (item.Type != "slide");
                 tbEDuration.Enabled = (item.Type != "slide");
 
-                // The slider's Value must stay between Minimum and Maximum, which only holds while
-                // entries start no later than the end computed on load.
-                tbPosition.Value = (int)item.Start.TotalSeconds;
+                // The slider's Value must stay between Minimum and Maximum, so an entry typed or
+                // loaded outside the end computed on load shows at the nearest end of the slider.
+                tbPosition.Value = Math.Max(tbPosition.Minimum, Math.Min(tbPosition.Maximum, (int)item.Start.TotalSeconds));
                 tbPosition.Enabled = (item.Type != "slide");
                 btEDelete.Enabled = (item.Type != "slide");
             }
@@ -323,6 +330,26 @@ namespace MiviNia
             if (item == null)
                 return;
             item.Name = ((TextBox)sender).Text;
+            SortItems();
+        }
+
+        private void tbEStart_TextChanged(object sender, EventArgs e)
+        {
+            TOCEntry item = lbTOC.SelectedItem as TOCEntry;
+            TimeSpan value;
+            if (item == null || !TimeSpan.TryParse(tbEStart.Text, CultureInfo.InvariantCulture, out value))
+                return;
+            item.Start = value;
+            SortItems();
+        }
+
+        private void tbEDuration_TextChanged(object sender, EventArgs e)
+        {
+            TOCEntry item = lbTOC.SelectedItem as TOCEntry;
+            TimeSpan value;
+            if (item == null || !TimeSpan.TryParse(tbEDuration.Text, CultureInfo.InvariantCulture, out value))
+                return;
+            item.Duration = value;
             SortItems();
         }
 

@@ -102,32 +102,43 @@ namespace MiviNia
                 }
                 catch
                 {
-                    MessageBox.Show("Hibás fájl!");
-                    Close();
-                    return;
+                    data = null;
                 }
-                // The player and the bound Items list are touched only on the UI thread, so the
-                // results are marshalled back through Invoke.
-                Invoke(new MethodInvoker(() => 
+                // The player, the bound Items list and the message are touched only on the UI
+                // thread, so the results are marshalled back through Invoke. A window closed
+                // during the copy has no handle left to take them.
+                try
                 {
-                    mediaPlayer.settings.autoStart = false;
-                    mediaPlayer.URL = data.Item1;
-                    Items.Clear();
-                    // The first item added to the bound list becomes its selection; the handler
-                    // is detached so that this neither seeks nor fills the editor.
-                    lbTexts.SelectedIndexChanged -= lbTexts_SelectedIndexChanged;
-                    Items.AddRange(data.Item2);
-                    lbTexts.SelectedIndexChanged += lbTexts_SelectedIndexChanged;
-                    if (Items.Count > 0)
+                    Invoke(new MethodInvoker(() => 
                     {
-                        btRecord.Text = "Feliratozás folytatása";
-                        groupBoxSubEditor.Visible = true;
-                        groupBoxFastRecording.Visible = !groupBoxSubEditor.Visible;
+                        if (data == null)
+                        {
+                            MessageBox.Show("Hibás fájl!");
+                            Close();
+                            return;
+                        }
+                        mediaPlayer.settings.autoStart = false;
+                        mediaPlayer.URL = data.Item1;
+                        Items.Clear();
+                        // The first item added to the bound list becomes its selection; the handler
+                        // is detached so that this neither seeks nor fills the editor.
+                        lbTexts.SelectedIndexChanged -= lbTexts_SelectedIndexChanged;
+                        Items.AddRange(data.Item2);
+                        lbTexts.SelectedIndexChanged += lbTexts_SelectedIndexChanged;
+                        if (Items.Count > 0)
+                        {
+                            btRecord.Text = "Feliratozás folytatása";
+                            groupBoxSubEditor.Visible = true;
+                            groupBoxFastRecording.Visible = !groupBoxSubEditor.Visible;
 
-                        // Clearing the selection leaves no item picked until the user picks one.
-                        lbTexts.SelectedIndex = -1;
-                    }
-                }));
+                            // Clearing the selection leaves no item picked until the user picks one.
+                            lbTexts.SelectedIndex = -1;
+                        }
+                    }));
+                }
+                catch (InvalidOperationException) when (!IsHandleCreated)
+                {
+                }
             });
         }
 
@@ -157,8 +168,9 @@ namespace MiviNia
                 // to the same temp file and a later open can reuse it.
                 var tempfile = TempFileFor(filename, ".mp4");
                 // Each extracted temp path is recorded in a static set shared by all editor
-                // windows.
-                TempFiles.Add(tempfile);
+                // windows, whose pool threads may add at the same time.
+                lock (TempFiles)
+                    TempFiles.Add(tempfile);
                 //Prepare the video for playback
 
                 var f = new FileInfo(tempfile);
@@ -703,7 +715,7 @@ namespace MiviNia
             // An entry whose name is still empty is discarded on cancel instead of being restored.
             if (en.Name == "")
                 btEDelete_Click(sender, new EventArgs());
-            setTexts(en);
+            setTexts(lbTOC.SelectedItem as TOCEntry);
         }
 
         private void btEDelete_Click(object sender, EventArgs e)
@@ -771,7 +783,9 @@ namespace MiviNia
             // where the TextBox needs CRLF.
             xroot.SetElementValue("notes", tbNotes.Text.Replace("\r\n", "\n"));
             // TOC children are replaced wholesale by the data of every entry in the list box, in
-            // its current order.
+            // its current order. Metadata without a TOC element, which loading accepts, gets one.
+            if (xroot.Element("TOC") == null)
+                xroot.Add(new XElement("TOC"));
             xroot.Element("TOC").RemoveNodes();
             xroot.Element("TOC").Add(
                 lbTOC.Items.Cast<TOCEntry>().Select(x => x.data)
@@ -851,11 +865,12 @@ namespace MiviNia
             }
             else if (tabControlEdit.SelectedTab == tabPage4)
             {
-                RefreshTransListBoxes();
                 // listBoxTexts is refilled from lbTexts on every switch to the translation tab, so
-                // edits made on the subtitle tab show up there.
+                // edits made on the subtitle tab show up there, before the translation list takes
+                // its selection.
                 listBoxTexts.Items.Clear();
                 listBoxTexts.Items.AddRange(lbTexts.Items);
+                RefreshTransListBoxes();
                 listBoxTexts.SelectedIndex = lbTexts.SelectedIndex;
             }
         }

@@ -60,9 +60,10 @@ namespace MiviNia
 					}
 					// eof
 					lineHandler(null);
-					// Clears process once the output ends, so SendString works only while the
-					// command is still writing output.
+					// Clears and releases process once the output ends, so SendString works only
+					// while the command is still writing output.
 					res.process = null;
+					p.Dispose();
 				});
 			thread.Start();
 
@@ -87,6 +88,9 @@ namespace MiviNia
 					p.Dispose();
 				});
 			thread.Start();
+			// Without a handler the caller asks for the text, so it waits for the whole output.
+			if (lineHandler == null)
+				thread.Join();
 
 			return lineHandler == null ? sb.ToString() : null;
 		}

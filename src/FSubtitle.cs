@@ -41,19 +41,41 @@ namespace MiviNia
 	    cbLang.SelectedIndex = 0;
 
             // The copy runs on a pool thread to keep the form responsive; the panel stays hidden
-            // until Invoke hands the result back to the UI thread.
+            // until Invoke hands the result back to the UI thread. A file that can't be read is
+            // refused there, as in the full editor, and a window closed during the copy has no
+            // handle left to take the result.
             ThreadPool.QueueUserWorkItem(o =>
             {
-                var data = this.CopyVideo();
-                this.Invoke((MethodInvoker)delegate
+                Tuple<string, List<SubtitleItem>> data;
+                try
                 {
-                    paMain.Visible = true;
-                    pbCopy.Visible = false;
-                    mediaPlayer.settings.autoStart = false;
-                    mediaPlayer.URL = data.Item1;
-                    Items.Clear();
-                    Items.AddRange(data.Item2);
-                });
+                    data = this.CopyVideo();
+                }
+                catch
+                {
+                    data = null;
+                }
+                try
+                {
+                    this.Invoke((MethodInvoker)delegate
+                    {
+                        if (data == null)
+                        {
+                            MessageBox.Show("Hibás fájl!");
+                            Close();
+                            return;
+                        }
+                        paMain.Visible = true;
+                        pbCopy.Visible = false;
+                        mediaPlayer.settings.autoStart = false;
+                        mediaPlayer.URL = data.Item1;
+                        Items.Clear();
+                        Items.AddRange(data.Item2);
+                    });
+                }
+                catch (InvalidOperationException) when (!IsHandleCreated)
+                {
+                }
             }, null);
         }
 
@@ -73,7 +95,8 @@ namespace MiviNia
                 var stream = videoinfo.Streams.FirstOrDefault(x => x.MimeType == "video/mp4");
                 fs.Position = stream.Offset;
                 var fn = TempFileFor(this.filename, ".mp4");
-                FSubtitle.TempFiles.Add(fn);
+                lock (FSubtitle.TempFiles)
+                    FSubtitle.TempFiles.Add(fn);
                 var fiTemp = new FileInfo(fn);
                 // A temp file of the expected length is reused as is, so reopening the same
                 // presentation skips the copy.

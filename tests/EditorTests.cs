@@ -60,13 +60,36 @@ namespace MiviNia.Tests
                 position.Value = 1;
                 Click(f, "btEAdd");
                 Get<TextBox>(f, "tbEName").Text = "Új";
+                Get<TextBox>(f, "tbEStart").Text = "00:00:09";
+                Get<TextBox>(f, "tbEDuration").Text = "00:00:01";
+                // Past the end of the last slide, the entry shows at the slider's end.
+                toc.SelectedIndex = 0;
+                toc.SelectedIndex = 3;
+                Assert.Equal(6, position.Value);
                 Click(f, "btSave");
             }
             XElement xml = Saved(path);
             Assert.Equal("Új cím", xml.Element("title").Value);
             Assert.Equal("egy\nkettő", xml.Element("notes").Value);
-            Assert.Equal(new[] { "1. dia 00:00:00", "Új 00:00:01", "2. dia 00:00:03", "Átnevezve 00:00:05" },
-                xml.Element("TOC").Elements().Select(x => x.Attribute("name").Value + " " + x.Attribute("start").Value));
+            Assert.Equal(new[] { "1. dia 00:00:00 00:00:03", "2. dia 00:00:03 00:00:03", "Átnevezve 00:00:05 00:00:00", "Új 00:00:09 00:00:01" },
+                xml.Element("TOC").Elements().Select(x => x.Attribute("name").Value + " " + x.Attribute("start").Value + " " + x.Attribute("duration").Value));
+        }
+
+        [Theory]
+        [InlineData(null)]
+        [InlineData("<prez><title>T</title></prez>")]
+        public void FEditSavesFilesWithoutMetadataOrToc(string xml)
+        {
+            string path = Prez(xml);
+            using (var f = Open(new FEdit(path)))
+            {
+                Get<TextBox>(f, "tbTitle").Text = "Új cím";
+                Click(f, "btEAdd");
+                Get<TextBox>(f, "tbEName").Text = "Új";
+                Click(f, "btSave");
+            }
+            Assert.Equal("Új cím", Saved(path).Element("title").Value);
+            Assert.Equal("Új", Saved(path).Element("TOC").Element("bookmark").Attribute("name").Value);
         }
 
         [Fact]

@@ -64,6 +64,7 @@ namespace MiviNia.Tests
                 Click(f, "btEOk");
                 Click(f, "btEAdd");
                 Click(f, "btECancel");
+                Assert.False(Get<TextBox>(f, "tbEName").Enabled);
                 toc.SelectedItem = toc.Items.Cast<TOCEntry>().Single(x => x.Name == "Példa");
                 Click(f, "btEDelete");
                 Assert.Equal(new[] { "Mentés sikeres volt." }, Answering(() => Click(f, "buttonSave")));
@@ -106,9 +107,14 @@ namespace MiviNia.Tests
         [Fact]
         public void TranslationsAreSavedUnderTheirLanguageAndNamedInTheHeader()
         {
-            string path = Prez("<prez><title>T</title><TOC/><subtitles><t start='00:00:00' end='00:00:02'><__>Szia</__><la>Salve</la></t></subtitles></prez>");
+            string path = Prez("<prez><title>T</title><TOC/><subtitles><t start='00:00:00' end='00:00:02'><__>Szia</__><la>Salve</la></t>"
+                + "<t start='00:00:02' end='00:00:03'><__>Törlendő</__></t></subtitles></prez>");
             using (FEditPrez f = Open(new FEditPrez(path)))
             {
+                Tab(f, "tabPage4");
+                Get<ListBox>(f, "listBoxTexts").SelectedIndex = 1;
+                Tab(f, "tabPage3");
+                Click(f, "buttonDelSubtitleItem");
                 Tab(f, "tabPage4");
                 Get<ListBox>(f, "listBoxTexts").SelectedIndex = 0;
                 Type(f, "textBoxTrans2", "Hello");
@@ -122,13 +128,13 @@ namespace MiviNia.Tests
             }
             XElement subtitles = Saved(path).Element("subtitles");
             Assert.Equal("__=hu hu=Magyar la=la en=English de=Deutsch", string.Join(" ", subtitles.Attributes().Select(x => x.Name + "=" + x.Value)));
-            Assert.Equal("<t start=\"00:00:00\" end=\"00:00:02\"><__>Szia</__><la>Salve</la><en>Hello</en><de></de></t>", subtitles.Element("t").ToString(SaveOptions.DisableFormatting));
+            Assert.Equal("<t start=\"00:00:00\" end=\"00:00:02\"><__>Szia</__><la>Salve</la><en>Hello</en><de></de></t>", Assert.Single(subtitles.Elements("t")).ToString(SaveOptions.DisableFormatting));
         }
 
         [Fact]
         public void SaveWritesTitleAndNotesAndKeepsTheVideo()
         {
-            string path = Prez("<prez><title>T</title><notes>a</notes><TOC/></prez>");
+            string path = Prez("<prez><title>T</title><notes>a</notes></prez>");
             using (FEditPrez f = Open(new FEditPrez(path)))
             {
                 Get<TextBox>(f, "tbTitle").Text = "Új cím";
@@ -201,6 +207,17 @@ namespace MiviNia.Tests
         {
             using (var f = new FEditPrez(Video(3)))
                 Assert.Equal(new[] { "Hibás fájl!" }, Answering(() => f.Show()));
+            // A file whose video can't be copied is refused once the copy fails, by each editor that plays it.
+            string path = Path.Combine(Dir, Guid.NewGuid().ToString("N") + ".prez");
+            File.WriteAllBytes(path, Part("text/xml", System.Text.Encoding.UTF8.GetBytes("<prez><title>T</title><TOC/></prez>")));
+            foreach (Form f in new Form[] { new FEditPrez(path), new FSubtitle(path), new FSubtitle(Video(3)) })
+                using (f)
+                    Assert.Equal(new[] { "Hibás fájl!" }, Answering(() =>
+                    {
+                        IntPtr handle = f.Handle;
+                        f.Show();
+                        WaitFor(() => f.IsDisposed);
+                    }));
         }
     }
 }

@@ -17,6 +17,7 @@ namespace MiviNia.Tests
             Assert.Equal(2, streams.Length);
             Assert.Contains("Video: mpeg4", streams[0]);
             Assert.Contains("Audio: aac", streams[1]);
+            Assert.Contains("Duration: 00:00:02", FFMPEG.Run("-i \"" + Video(2) + "\""));
         }
 
         [Fact]

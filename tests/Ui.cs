@@ -36,11 +36,11 @@ namespace MiviNia.Tests
             return header.Concat(data).ToArray();
         }
 
-        /// <summary>A new presentation file: the video part, then the XML part.</summary>
+        /// <summary>A new presentation file: the video part, then the XML part unless xml is null.</summary>
         public static string Prez(string xml, int seconds = 3)
         {
             string path = Path.Combine(Dir, Guid.NewGuid().ToString("N") + ".prez");
-            File.WriteAllBytes(path, Part("video/mp4", File.ReadAllBytes(Video(seconds))).Concat(Part("text/xml", Encoding.UTF8.GetBytes(xml))).ToArray());
+            File.WriteAllBytes(path, Part("video/mp4", File.ReadAllBytes(Video(seconds))).Concat(xml == null ? new byte[0] : Part("text/xml", Encoding.UTF8.GetBytes(xml))).ToArray());
             return path;
         }
 
