@@ -119,7 +119,7 @@ namespace MiviNia
             tbEStart.Name = "tbEStart";
             tbEStart.Size = new Size(100, 20);
             tbEStart.TabIndex = 7;
-            tbEStart.TextChanged += new EventHandler(tbEStart_TextChanged);
+            tbEStart.TextChanged += new EventHandler(tbETime_TextChanged);
             // 
             // tbEDuration
             // 
@@ -128,7 +128,7 @@ namespace MiviNia
             tbEDuration.Name = "tbEDuration";
             tbEDuration.Size = new Size(100, 20);
             tbEDuration.TabIndex = 8;
-            tbEDuration.TextChanged += new EventHandler(tbEDuration_TextChanged);
+            tbEDuration.TextChanged += new EventHandler(tbETime_TextChanged);
             // 
             // btCancel
             // 
@@ -333,23 +333,16 @@ namespace MiviNia
             SortItems();
         }
 
-        private void tbEStart_TextChanged(object sender, EventArgs e)
+        private void tbETime_TextChanged(object sender, EventArgs e)
         {
             TOCEntry item = lbTOC.SelectedItem as TOCEntry;
             TimeSpan value;
-            if (item == null || !TimeSpan.TryParse(tbEStart.Text, CultureInfo.InvariantCulture, out value))
+            if (item == null || !TimeSpan.TryParse(((TextBox)sender).Text, CultureInfo.InvariantCulture, out value))
                 return;
-            item.Start = value;
-            SortItems();
-        }
-
-        private void tbEDuration_TextChanged(object sender, EventArgs e)
-        {
-            TOCEntry item = lbTOC.SelectedItem as TOCEntry;
-            TimeSpan value;
-            if (item == null || !TimeSpan.TryParse(tbEDuration.Text, CultureInfo.InvariantCulture, out value))
-                return;
-            item.Duration = value;
+            if (sender == tbEStart)
+                item.Start = value;
+            else
+                item.Duration = value;
             SortItems();
         }
 
