@@ -260,8 +260,8 @@ namespace MiviNia
 			public static SizeFps Parse(string p)
 			{
 				// 1280x720@30fps
-				var i = p.Split(new[] { 'x', '@', 'f' });
-				return new SizeFps(int.Parse(i[0]), int.Parse(i[1]), int.Parse(i[2]));
+				var parts = p.Split(new[] { 'x', '@', 'f' });
+				return new SizeFps(int.Parse(parts[0]), int.Parse(parts[1]), int.Parse(parts[2]));
 			}
 		}
 
