@@ -206,7 +206,7 @@ namespace MiviNia
 
         public string TempFileFor(string s, string ext)
         {
-            return System.IO.Path.Combine(Path.GetTempPath(), "VPrez-" + Misc.MD5HashHex(s) + ext);
+            return Path.Combine(Path.GetTempPath(), "VPrez-" + Misc.MD5HashHex(s) + ext);
         }
 
         private void btRecord_Click(object sender, EventArgs e)
@@ -847,7 +847,7 @@ namespace MiviNia
                 {
                     // The translation list is kept index-aligned with lbTexts, with an empty line
                     // for each missing translation, so both lists can share one selected index.
-                    listBoxLangTexts.Items.Add(item[selitem.Item1] == null ? "" : item[selitem.Item1].ToString());
+                    listBoxLangTexts.Items.Add(item[selitem.Item1] ?? "");
                 }
             }	
             // This syncs the selection by index with listBoxTexts, which is filled from lbTexts in

@@ -42,7 +42,7 @@ namespace MiviNia
 	    {
 	        // The report opens a mail draft through the shell, with subject and body URI-escaped
 	        // and the subject carrying the assembly version.
-	        var p = Process.Start(new ProcessStartInfo("mailto:support@helpdesk.example?subject=" + Uri.EscapeDataString("VPrez hiba - V" + typeof(Program).Assembly.GetName().Version) + "&body=" + Uri.EscapeDataString(exstr)){
+	        Process.Start(new ProcessStartInfo("mailto:support@helpdesk.example?subject=" + Uri.EscapeDataString("VPrez hiba - V" + typeof(Program).Assembly.GetName().Version) + "&body=" + Uri.EscapeDataString(exstr)){
 		    UseShellExecute = true
 		});
 	    }
