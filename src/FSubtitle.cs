@@ -95,8 +95,8 @@ namespace MiviNia
                 var stream = videoinfo.Streams.FirstOrDefault(x => x.MimeType == "video/mp4");
                 fs.Position = stream.Offset;
                 var fn = TempFileFor(this.filename, ".mp4");
-                lock (FSubtitle.TempFiles)
-                    FSubtitle.TempFiles.Add(fn);
+                lock (TempFiles)
+                    TempFiles.Add(fn);
                 var fiTemp = new FileInfo(fn);
                 // A temp file of the expected length is reused as is, so reopening the same
                 // presentation skips the copy.
@@ -201,8 +201,8 @@ namespace MiviNia
 
         private void mediaPlayer_PlayStateChange(object sender, AxWMPLib._WMPOCXEvents_PlayStateChangeEvent e)
         {
-            // State 3 is playing; the overlay timer runs only then.
-            if (e.newState == 3) tmrSubtitle.Enabled = true;
+            // The overlay timer runs only while playing.
+            if (e.newState == (int)WMPLib.WMPPlayState.wmppsPlaying) tmrSubtitle.Enabled = true;
             else tmrSubtitle.Enabled = false;
         }
 
